@@ -8,7 +8,7 @@ public record Message(string Sender, object Payload)
     public T PayloadAs<T>() => (T)Payload;
 }
 
-public class Messages : Dictionary<string, Action<Message>>
+public sealed class Messages : Dictionary<string, Action<Message>>
 {
     public void On(string name, Action<Message> handler) => this[name] = handler;
 }
@@ -20,7 +20,7 @@ public static class Log
     public static void Info(string line) => Console.WriteLine(line);
 }
 
-public class Mods(string sender)
+public sealed class Mods(string sender)
 {
     public Mod? Get(string id) => Loader.Mods.GetValueOrDefault(id);
     public bool IsLoaded(string id) => Get(id)?.State == ModState.Loaded;

@@ -15,7 +15,7 @@ public static class Greeters
 
 public record EchoRequest(string Text, int Number);
 
-public class SampleLibMod : Mod, IGreeter
+public sealed class SampleLibMod : Mod, IGreeter
 {
     public override void OnLoad()
     {
